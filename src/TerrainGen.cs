@@ -15,7 +15,7 @@ public class TerrainGen {
 	public static float SilverHeight =GameSettings.SilverHeight;
 	public static float GoldHeight = GameSettings.GoldHeight; 
 	public static float stoneBaseNoise = GameSettings.stoneBaseNoise;
-	public static float stoneBaseNoiseHeight = GameSettings.stoneBaseHeight;
+	public static float stoneBaseNoiseHeight = GameSettings.stoneBaseNoiseHeight;
 
 	public static float stoneMountainHeight = GameSettings.stoneMountainHeight;
 	public static float stoneMountainFrequency = GameSettings.stoneMountainFrequency;

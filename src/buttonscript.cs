@@ -78,7 +78,8 @@ public class buttonscript : MonoBehaviour {
 		if (!runTimer)
 			timeLooked = 0;
 
-		if (runTimer) {
+		// A Perc already at 1 from a key press is kept, not replaced by the hold time.
+		if (runTimer && Perc < 1) {
 			timeLooked += Time.deltaTime;
 			Perc = timeLooked / timeItTakes;
 		}
