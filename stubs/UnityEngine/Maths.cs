@@ -81,14 +81,14 @@ namespace UnityEngine
 		public static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
 
 		/// <summary>
-		/// A unit rotation as Unity keeps on a transform; one already unit is left as it is, and a zero one becomes identity.
+		/// Scaled to unit length in single precision, as Unity does with every rotation a transform
+		/// keeps (a 90° turn about y then has y exactly 0.7071068f); a zero one becomes identity.
 		/// </summary>
 		internal static Quaternion Normalize(Quaternion q)
 		{
-			double m = Math.Sqrt((double)q.x * q.x + (double)q.y * q.y + (double)q.z * q.z + (double)q.w * q.w);
-			if (m < 1e-5) return identity;
-			if (Math.Abs(m - 1) < 1e-6) return q;
-			return new Quaternion((float)(q.x / m), (float)(q.y / m), (float)(q.z / m), (float)(q.w / m));
+			float m = (float)Math.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
+			if (m < 1e-5f) return identity;
+			return new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
 		}
 
 		/// <summary>
