@@ -27,9 +27,10 @@ public static class Serialization {
 		if (save.blocks.Count == 0)
 			return;
 
-		Directory.CreateDirectory (SaveLocation ());
+		string location = SaveLocation ();
+		Directory.CreateDirectory (location);
 		BinaryFormatter formatter = new BinaryFormatter ();
-		using (FileStream stream = File.Create (SaveLocation () + FileName (chunk.pos))) {
+		using (FileStream stream = File.Create (location + FileName (chunk.pos))) {
 			formatter.Serialize (stream, save);
 		}
 	}

@@ -38,8 +38,7 @@ namespace UnityEngine
 		/// <summary>Builds the registered scene after destroying every scene object not kept across loads.</summary>
 		public static void LoadScene(string name)
 		{
-			foreach (GameObject go in SceneObjects)
-				if (go.transform.parent == null && !go.root.keep) DestroyNow(go);
+			DestroyRoots(false);
 			activeScene = name;
 			loading = true;
 			try { scenes[name](); }
@@ -84,10 +83,13 @@ namespace UnityEngine
 		public static void Frames(int count) { for (int i = 0; i < count; i++) Frame(); }
 
 		/// <summary>Ends the game as Unity's quit does: every scene object is destroyed.</summary>
-		public static void Quit()
+		public static void Quit() { DestroyRoots(true); }
+
+		/// <summary>Destroys every scene object now, but for those kept across loads unless all is set.</summary>
+		static void DestroyRoots(bool all)
 		{
 			foreach (GameObject go in SceneObjects)
-				if (go.transform.parent == null) DestroyNow(go);
+				if (go.transform.parent == null && (all || !go.keep)) DestroyNow(go);
 		}
 
 		/// <summary>Forgets every object, scene and key, and starts time and random numbers afresh.</summary>
