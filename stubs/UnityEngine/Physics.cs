@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (not the engine itself): meshes, renderers and the ray casts of its
-// physics against box colliders (axis-aligned boxes) and mesh colliders (triangles at the object's
-// position). Nothing is drawn.
+// physics against box colliders (boxes turned with their object) and mesh colliders (triangles at the
+// object's position, hit from their front only). Nothing is drawn.
 using System;
 
 namespace UnityEngine
@@ -27,8 +27,6 @@ namespace UnityEngine
 				}
 			}
 		}
-
-		public void Clear() { vertices = new Vector3[0]; triangles = new int[0]; }
 
 		/// <summary>Normals only light a drawn mesh, and nothing is drawn here.</summary>
 		public void RecalculateNormals() { }
@@ -93,17 +91,20 @@ namespace UnityEngine
 		public Vector3 center;
 		public Vector3 size = Vector3.one;
 
+		/// <summary>Casts the ray in the box's own frame, so a turned box is hit where it stands.</summary>
 		internal override bool Cast(Vector3 origin, Vector3 direction, float limit, out float distance, out Vector3 normal)
 		{
 			Vector3 scale = transform.lossyScale;
-			Vector3 c = transform.position + Vector3.Scale(center, scale);
+			Quaternion turn = transform.rotation, back = Quaternion.Inverse(turn);
+			Vector3 c = Vector3.Scale(center, scale);
 			Vector3 s = Vector3.Scale(size, scale);
 			Vector3 half = new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)) / 2;
+			Vector3 o = back * (origin - transform.position), dir = back * direction;
 			int axis;
 			normal = Vector3.zero;
-			if (!Slab(origin, direction, c - half, c + half, limit, out distance, out axis) || axis < 0) return false;
-			float d = axis == 0 ? direction.x : axis == 1 ? direction.y : direction.z;
-			normal = new Vector3(axis == 0 ? 1 : 0, axis == 1 ? 1 : 0, axis == 2 ? 1 : 0) * (d > 0 ? -1 : 1);
+			if (!Slab(o, dir, c - half, c + half, limit, out distance, out axis) || axis < 0) return false;
+			float d = axis == 0 ? dir.x : axis == 1 ? dir.y : dir.z;
+			normal = turn * (new Vector3(axis == 0 ? 1 : 0, axis == 1 ? 1 : 0, axis == 2 ? 1 : 0) * (d > 0 ? -1 : 1));
 			return true;
 		}
 	}
@@ -140,9 +141,10 @@ namespace UnityEngine
 				if (w < 0 || u + w > 1) continue;
 				float t = Vector3.Dot(e2, q) / det;
 				if (t <= 0 || t > distance) continue;
+				Vector3 face = Vector3.Cross(e1, e2).normalized;
+				if (Vector3.Dot(face, direction) > 0) continue;
 				distance = t;
-				normal = Vector3.Cross(e1, e2).normalized;
-				if (Vector3.Dot(normal, direction) > 0) normal = -normal;
+				normal = face;
 				found = true;
 			}
 			return found;
@@ -153,7 +155,6 @@ namespace UnityEngine
 	{
 		public Vector3 point;
 		public Vector3 normal;
-		public float distance;
 		public Collider collider;
 		public Transform transform { get { return collider.transform; } }
 	}
@@ -177,7 +178,7 @@ namespace UnityEngine
 					Vector3 n;
 					if (col == null || !col.enabled || !col.Cast(origin, dir, best, out d, out n)) continue;
 					best = d;
-					hitInfo = new RaycastHit { point = origin + dir * d, normal = n, distance = d, collider = col };
+					hitInfo = new RaycastHit { point = origin + dir * d, normal = n, collider = col };
 					found = true;
 				}
 			}
