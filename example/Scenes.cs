@@ -73,9 +73,10 @@ public static class Scenes
 		settings.DayNightSpeed = 0.001f;
 		settings.minDistanceToBuild = 1;
 
-		// The player stands on the starting platform, over the chunk column at x 32, z -16, where the normal
-		// world's ground is about as high as the platform.
-		GameObject player = Child("Player", null, new Vector3(40, 11.5f, -16));
+		// The player stands on the starting platform over the chunk column at x -32, z 32, where the ground
+		// lies a few blocks below in both worlds (normal about y 8, flat y 5), so the first re-centre
+		// moves the load area there and builds new chunks.
+		GameObject player = Child("Player", null, new Vector3(-30, 11.5f, 40));
 		player.AddComponent<AudioSource>();
 		PlayerScript playerScript = player.AddComponent<PlayerScript>();
 		player.AddComponent<LoadChunks>();
@@ -123,7 +124,7 @@ public static class Scenes
 			snapper.TimeToCheck = 0.5f;
 		}
 
-		GameObject platform = Child("StartingPlatform", null, new Vector3(40, 10, -16));
+		GameObject platform = Child("StartingPlatform", null, new Vector3(-30, 10, 40));
 		PressButtonTextHolder holder = platform.AddComponent<PressButtonTextHolder>();
 		holder.front = Label("Front", platform, "");
 		holder.back = Label("Back", platform, "");
