@@ -78,7 +78,10 @@ public static class Program
 
 	static float Number(string text) { return float.Parse(text, CultureInfo.InvariantCulture); }
 
-	/// <summary>Prints each text, image and sprite that appeared, disappeared or changed, the highlight and the scene.</summary>
+	/// <summary>
+	/// Prints what appeared, disappeared or changed: each text, image and sprite, placed object, the highlight,
+	/// chunks loaded, field of view, crosshair, sun, player and scene.
+	/// </summary>
 	static void Report()
 	{
 		Dictionary<string, string> now = new Dictionary<string, string>();
@@ -93,6 +96,19 @@ public static class Program
 			if (image != null && image.enabled) now[Path(go)] = (image.sprite ? image.sprite.name + " " : "") + image.color;
 			if (face != null && face.enabled) now[Path(go)] = face.sprite ? face.sprite.name : "no sprite";
 			if (go.name == "SelectedBlock(Clone)") now["highlight"] = go.transform.position.ToString();
+			Transform parent = go.transform.parent;
+			if (parent != null && (parent.name == "Container" || parent.name == "RailContainer"))
+				now[Path(go) + " at " + go.transform.position] = "yaw " + Degrees(go.transform.forward.x, go.transform.forward.z);
+			if (go.name == "Player") now["player"] = go.transform.position.ToString();
+			if (go.GetComponent<LoadChunks>() != null) now["chunks loaded"] = LoadChunks.chunksLoaded.ToString();
+			if (go.GetComponent<Camera>() != null) now["field of view"] = go.GetComponent<Camera>().fieldOfView.ToString();
+			if (go.name == "Cursor") now["crosshair"] = go.GetComponent<MeshRenderer>().enabled ? "shown" : "hidden";
+			if (go.name == "Sun")
+			{
+				// The sun turns about its own x axis, which stays level: its angle is its forward's below level.
+				Vector3 level = Vector3.Cross(go.transform.right, Vector3.up);
+				now["sun"] = Degrees(-go.transform.forward.y, Vector3.Dot(go.transform.forward, level)) + " degrees";
+			}
 		}
 		foreach (KeyValuePair<string, string> item in now)
 		{
@@ -104,6 +120,9 @@ public static class Program
 			if (!now.ContainsKey(key)) Console.WriteLine("- " + key);
 		shown = now;
 	}
+
+	/// <summary>The angle of the direction (y, x) from x toward y, in whole degrees from 0 to 359.</summary>
+	static int Degrees(float y, float x) { return ((int)Math.Round(Math.Atan2(y, x) * 180 / Math.PI) + 360) % 360; }
 
 	static string Path(GameObject go)
 	{
