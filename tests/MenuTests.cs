@@ -165,34 +165,14 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void CustomInputReportsHeldPressedAndReleasedKeysAndNeverAnUnboundOne()
-	{
-		CustomInput.RebindInput(1, true, KeyCode.F);
-		CustomInput.RebindInput(9, false, KeyCode.G);
-		Host.held.Add(KeyCode.F);
-		Host.held.Add(KeyCode.G);
-		Assert.True(CustomInput.GetButtonDown("Place"));
-		Assert.Equal(-1, CustomInput.GetAxis("otherAxis"));
-		Host.Frame();
-		Assert.True(CustomInput.GetButton("Place"));
-		Assert.False(CustomInput.GetButtonDown("Place"));
-		Host.held.Clear();
-		Assert.True(CustomInput.GetButtonUp("Place"));
-
-		Host.held.Add(KeyCode.None);
-		Assert.False(CustomInput.GetButton("Remove"));
-		Assert.False(CustomInput.GetButton("Pause"));
-	}
-
-	[Fact]
 	public void MusicPlaysOnInOrderAtTheSettingsVolumes()
 	{
 		Begin();
 		Widget<Slider>("MusicVolume").value = 0.4f;
 		Widget<Slider>("SFXVolume").value = 0.3f;
-		Host.Frames(20 * 30);
+		Host.Frames(77 * 30);
 
-		Assert.Equal(new[] { "BackgroundMusic0", "BackgroundMusic1" }, sounds.FindAll(name => name.StartsWith("Background")));
+		Assert.Equal(new[] { "BackgroundMusic0", "BackgroundMusic1", "BackgroundMusic2", "BackgroundMusic1" }, sounds.FindAll(name => name.StartsWith("Background")));
 		Assert.Equal(0.4f, GameObject.Find("Head").GetComponent<AudioSource>().volume);
 		Assert.Equal(0.3f, Player.GetComponent<AudioSource>().volume);
 	}

@@ -29,17 +29,49 @@ public class PlayerTests : Play
 		Assert.Equal("BlockGrass", BlockAt(40, y + 1, -8));
 		Assert.StartsWith("GrassSounds", sounds[sounds.Count - 1]);
 
+		InventoryMenu.SelectedBlockString = "Ladder";
+		AimAt(new Vector3(40.5f, y + 1, -8), -90, 0);
+		Press(KeyCode.Q);
+		Assert.Equal(new Vector3(40.55f, y + 1, -8), Placed("Ladder").position);
+
 		InventoryMenu.SelectedBlockString = "Door";
 		AimAt(new Vector3(42, y + 0.5f, -6), 90, 45);
 		Press(KeyCode.Q);
 		Transform door = Placed("Door");
 		Assert.Equal(new Vector3(42, y + 1.5f, -6), door.position);
+		Assert.Equal(0.7071068f, door.rotation.y);
 
 		AimAt(new Vector3(42, y + 1.5f, -6.1f), 0, 0);
 		Press(KeyCode.Q);
 		Host.Frame();
 		Assert.True(door.GetComponent<doorscript>().open);
 		Assert.Equal("DoorSounds1", sounds[sounds.Count - 1]);
+	}
+
+	[Fact]
+	public void TurnedLaddersAndDoorsAreHitWhereTheyStand()
+	{
+		Ready();
+		int y = Ground(40, -8);
+		World.SetBlock(43, y + 1, -6, new BlockCobbleStone());
+		InventoryMenu.SelectedBlockString = "Ladder";
+		AimAt(new Vector3(43, y + 1, -6.5f), 0, 0);
+		Press(KeyCode.Q);
+		AimAt(new Vector3(43.3f, y + 1, -6.6f), 0, 0);
+		Press(KeyCode.R);
+		Assert.Null(Placed("Ladder"));
+		Assert.Equal("BlockCobbleStone", BlockAt(43, y + 1, -6));
+
+		InventoryMenu.SelectedBlockString = "Door";
+		AimAt(new Vector3(40, y + 0.5f, -6), 0, 45);
+		Press(KeyCode.Q);
+		doorscript door = Placed("Door").GetComponent<doorscript>();
+		AimAt(new Vector3(40, y + 2, -6.1f), 0, 0);
+		Press(KeyCode.Q);
+		Assert.True(door.open);
+		AimAt(new Vector3(39.9f, y + 2, -6.4f), 90, 0);
+		Press(KeyCode.Q);
+		Assert.False(door.open);
 	}
 
 	[Fact]
@@ -122,6 +154,8 @@ public class PlayerTests : Play
 	public void ThePlayerTurnsInChairModeAndComesBackFromAFall()
 	{
 		Ready();
+		Press(KeyCode.RightArrow);
+		Assert.Equal(0, Player.forward.x);
 		Widget<UnityEngine.UI.Toggle>("ChairMode").isOn = true;
 		Host.Frame();
 		Press(KeyCode.RightArrow);
@@ -143,6 +177,12 @@ public class PlayerTests : Play
 		InventoryMenu.SelectedBlockString = "StairsWood";
 		AimAt(new Vector3(43.5f, y + 1, -6), -90, 0);
 		Press(KeyCode.Q);
+		InventoryMenu.SelectedBlockString = "Ladder";
+		AimAt(new Vector3(43, y + 1, -6.5f), 0, 0);
+		Press(KeyCode.Q);
+		InventoryMenu.SelectedBlockString = "Door";
+		AimAt(new Vector3(38, y + 0.5f, -8), 0, 45);
+		Press(KeyCode.Q);
 		Host.Frame();
 		Assert.True(File.Exists(Path.Combine(saves, "FlatWorldData", "Standard", "Other", "other.dat")));
 
@@ -150,6 +190,8 @@ public class PlayerTests : Play
 		Begin();
 
 		Assert.Equal(new Vector3(40, y + 0.8f, -8), Placed("Torch").position);
+		Assert.Equal(new Vector3(43, y + 1, -6.55f), Placed("Ladder").position);
+		Assert.Equal(new Vector3(38, y + 1.5f, -8), Placed("Door").position);
 		Transform stairs = Placed("StairsWood");
 		Assert.Equal(new Vector3(44, y + 1, -6), stairs.position);
 		Assert.Equal(0.7071068f, stairs.rotation.y);

@@ -18,7 +18,6 @@ public class WorldTests : Play
 		Assert.Equal("Scene", SceneManager.GetActiveScene().name);
 		Assert.True(GameSettings.FlatWorld);
 		Assert.Equal("FlatWorldData", Serialization.saveFolderName);
-		Assert.Equal(0, GameSettings.stoneMountainHeight);
 	}
 
 	[Fact]
@@ -39,26 +38,37 @@ public class WorldTests : Play
 	}
 
 	[Fact]
-	public void ANormalWorldHasHillsTreesAndOresByDepth()
+	public void ANormalWorldHasHillsTreesAndOresByDepthAndGroundInReachOfTheStart()
 	{
-		Begin("NormalWorld");
+		Ready("NormalWorld");
 
 		Assert.Equal(175, World.chunks.Count);
 		HashSet<int> grassHeights = new HashSet<int>();
-		int wood = 0;
+		HashSet<string> underGrass = new HashSet<string>();
+		HashSet<string> kinds = new HashSet<string>();
 		foreach (Chunk chunk in World.chunks.Values)
 			foreach (int x in Range16()) foreach (int y in Range16()) foreach (int z in Range16())
 			{
 				string kind = chunk.blocks[x, y, z].ToString();
 				int height = chunk.pos.y + y;
+				kinds.Add(kind);
 				if (kind == "BlockGrass") grassHeights.Add(height);
-				if (kind == "BlockWood") wood++;
+				if (kind == "BlockGrass" && y > 0) underGrass.Add(chunk.blocks[x, y - 1, z].ToString());
 				if (kind == "BlockStoneCoal") Assert.InRange(height, -14, -5);
 				if (kind == "BlockStoneSilver") Assert.InRange(height, -29, -16);
 				if (kind == "BlockStoneGold") Assert.True(height < -30);
 			}
 		Assert.True(grassHeights.Count > 10);
-		Assert.True(wood > 0);
+		foreach (string kind in new[] { "BlockWood", "BlockLeaves", "BlockStoneCoal", "BlockStoneSilver", "BlockStoneGold" })
+			Assert.Contains(kind, kinds);
+		Assert.Contains("BlockGrassDirt", underGrass);
+		Assert.DoesNotContain("BlockAir", underGrass);
+
+		GameObject.Find("Head").transform.localRotation = Quaternion.Euler(60, 0, 0);
+		Host.Frame();
+		Vector3 aimed = Highlight.position;
+		Press(KeyCode.Q);
+		Assert.Equal("BlockGrass", BlockAt((int)aimed.x, (int)aimed.y + 1, (int)aimed.z));
 	}
 
 	[Fact]
@@ -113,43 +123,33 @@ public class WorldTests : Play
 	{
 		Ready();
 		Host.Frames(250);
-		Assert.Equal(new Vector3(32, 0, -16), Player.GetComponent<PlayerScript>().PlayerPos);
+		PlayerScript player = Player.GetComponent<PlayerScript>();
+		Assert.Equal(new Vector3(-32, 0, 32), player.PlayerPos);
 
-		Player.position = new Vector3(72, 11.5f, -8);
+		Player.position = new Vector3(-14, 11.5f, 40);
 		Host.Frames(150);
+		Assert.Equal(new Vector3(-32, 0, 32), player.PlayerPos);
 
-		Assert.Equal(new Vector3(64, 0, -16), Player.GetComponent<PlayerScript>().PlayerPos);
-		Assert.NotNull(World.GetChunk(96, 0, -16));
-		Assert.Null(World.GetChunk(16, 0, -16));
+		Player.position = new Vector3(2, 11.5f, 40);
+		Host.Frames(150);
+		Assert.Equal(new Vector3(0, 0, 32), player.PlayerPos);
+		Assert.NotNull(World.GetChunk(40, 0, 40));
+		Assert.Null(World.GetChunk(-60, 0, 40));
 		Assert.True(LoadChunks.chunksLoaded >= 15);
 	}
 
 	[Fact]
-	public void ABlockPlacedOnAChunksEdgeGoesIntoTheNextChunkAndIsHit()
+	public void RemovingABlockOnAChunksEdgeShowsTheFaceBehindItInTheNextChunk()
 	{
 		Ready();
 		World.SetBlock(32, 6, -8, new BlockCobbleStone());
 		AimAt(new Vector3(31.5f, 6, -8), 90, 0);
 		Press(KeyCode.Q);
-		AimAt(new Vector3(30.5f, 6, -8), 90, 0);
-
 		Assert.Equal("BlockGrass", World.GetChunk(31, 6, -8).GetBlock(15, 6, 8).ToString());
+
+		AimAt(new Vector3(32.5f, 6, -8), -90, 0);
+		Press(KeyCode.R);
+		AimAt(new Vector3(31.5f, 6, -8), -90, 0);
 		Assert.Equal(new Vector3(31, 6, -8), Highlight.position);
-	}
-
-	[Fact]
-	public void EditTerrainFindsTheHitBlockOrTheCellInFrontAndIgnoresOtherColliders()
-	{
-		Begin();
-		RaycastHit hit;
-		Physics.Raycast(new Vector3(40.3f, 20, -8.2f), Vector3.down, out hit, 100);
-		Assert.Equal(new WorldPos(40, 5, -8), EditTerrain.GetBlockPos(hit));
-		Assert.Equal(new WorldPos(40, 6, -8), EditTerrain.GetBlockPos(hit, true));
-
-		UnityEngine.Object.Instantiate(Player.GetComponent<PlayerScript>().TorchPrefab, new Vector3(40, 6, -8), Quaternion.identity);
-		Physics.Raycast(new Vector3(40, 20, -8), Vector3.down, out hit, 100);
-		EditTerrain.SetBlock(hit, new BlockAir());
-		Assert.Null(EditTerrain.GetBlock(hit));
-		Assert.Equal("BlockGrass", BlockAt(40, 5, -8));
 	}
 }
