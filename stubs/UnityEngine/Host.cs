@@ -153,7 +153,7 @@ namespace UnityEngine
 		/// Copies the whole hierarchy of the original's object: children, components and their field
 		/// values, with references into the copied hierarchy pointing into the copy.
 		/// </summary>
-		internal static Object Clone(Object original, Tuple<Vector3, Quaternion> pose)
+		internal static Object Clone(Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
@@ -164,8 +164,8 @@ namespace UnityEngine
 				if (pair.Key is Component && !(pair.Key is Transform)) CopyFields(pair.Key, pair.Value, map);
 			loading = wasLoading;
 			copy.name = source.name + "(Clone)";
-			copy.transform.position = pose == null ? source.transform.position : pose.Item1;
-			copy.transform.rotation = pose == null ? source.transform.rotation : pose.Item2;
+			copy.transform.position = position;
+			copy.transform.rotation = rotation;
 			if (!loading && copy.activeInHierarchy)
 				foreach (KeyValuePair<Object, Object> pair in map)
 					if (pair.Value is MonoBehaviour && ((MonoBehaviour)pair.Value).gameObject.activeInHierarchy) Awake((MonoBehaviour)pair.Value);
