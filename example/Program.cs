@@ -97,10 +97,12 @@ public static class Program
 			if (face != null && face.enabled) now[Path(go)] = face.sprite ? face.sprite.name : "no sprite";
 			if (go.name == "SelectedBlock(Clone)") now["highlight"] = go.transform.position.ToString();
 			Transform parent = go.transform.parent;
-			string placed = Path(go) + " at " + go.transform.position;
-			while (now.ContainsKey(placed)) placed += " again";
 			if (parent != null && (parent.name == "Container" || parent.name == "RailContainer"))
+			{
+				string placed = Path(go) + " at " + go.transform.position;
+				while (now.ContainsKey(placed)) placed += " again";
 				now[placed] = "yaw " + Degrees(go.transform.forward.x, go.transform.forward.z);
+			}
 			if (go.name == "Player") now["player"] = go.transform.position.ToString();
 			if (go.GetComponent<LoadChunks>() != null) now["chunks loaded"] = LoadChunks.chunksLoaded.ToString();
 			if (go.GetComponent<Camera>() != null) now["field of view"] = go.GetComponent<Camera>().fieldOfView.ToString();
