@@ -92,6 +92,7 @@ public static class Program
 			Text text = go.GetComponent<Text>();
 			Image image = go.GetComponent<Image>();
 			SpriteRenderer face = go.GetComponent<SpriteRenderer>();
+			Camera camera = go.GetComponent<Camera>();
 			if (text != null && text.enabled) now[Path(go)] = "\"" + text.text.Replace("\n", " / ") + "\"";
 			if (image != null && image.enabled) now[Path(go)] = (image.sprite ? image.sprite.name + " " : "") + image.color;
 			if (face != null && face.enabled) now[Path(go)] = face.sprite ? face.sprite.name : "no sprite";
@@ -103,9 +104,12 @@ public static class Program
 				while (now.ContainsKey(placed)) placed += " again";
 				now[placed] = "yaw " + Degrees(go.transform.forward.x, go.transform.forward.z);
 			}
-			if (go.name == "Player") now["player"] = go.transform.position.ToString();
-			if (go.GetComponent<LoadChunks>() != null) now["chunks loaded"] = LoadChunks.chunksLoaded.ToString();
-			if (go.GetComponent<Camera>() != null) now["field of view"] = go.GetComponent<Camera>().fieldOfView.ToString();
+			if (go.name == "Player")
+			{
+				now["player"] = go.transform.position.ToString();
+				now["chunks loaded"] = LoadChunks.chunksLoaded.ToString();
+			}
+			if (camera != null) now["field of view"] = camera.fieldOfView.ToString();
 			if (go.name == "Cursor") now["crosshair"] = go.GetComponent<MeshRenderer>().enabled ? "shown" : "hidden";
 			if (go.name == "Sun")
 			{
