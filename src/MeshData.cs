@@ -8,21 +8,21 @@ using UnityEngine;
 public class MeshData {
 
 	/// <summary>
-	/// Seconds of breaking per kind. PlayerScript's Timer gains one frame's time (1/30 s) on a Remove
-	/// press and is zeroed on every other frame, so each time stays at or below that.
+	/// Seconds of breaking per kind: PlayerScript's Timer must reach it while Remove is held on one
+	/// block.
 	/// </summary>
-	public static float GrassTime = 0.010f;
-	public static float CobbleStoneTime = 0.030f;
-	public static float GlassTime = 0.004f;
-	public static float GravelTime = 0.012f;
-	public static float LeavesTime = 0.006f;
-	public static float PlankTime = 0.020f;
-	public static float SandTime = 0.008f;
-	public static float CoalTime = 0.031f;
-	public static float SilverTime = 0.032f;
-	public static float GoldTime = 0.033f;
-	public static float StoneTime = 0.028f;
-	public static float WoodTime = 0.022f;
+	public static float GrassTime = 0.5f;
+	public static float CobbleStoneTime = 1.5f;
+	public static float GlassTime = 0.2f;
+	public static float GravelTime = 0.6f;
+	public static float LeavesTime = 0.3f;
+	public static float PlankTime = 1.0f;
+	public static float SandTime = 0.4f;
+	public static float CoalTime = 1.55f;
+	public static float SilverTime = 1.6f;
+	public static float GoldTime = 1.65f;
+	public static float StoneTime = 1.4f;
+	public static float WoodTime = 1.1f;
 
 	/// <summary>
 	/// The six directions to a block's neighbours: up, down, north, south, east, west.

@@ -269,11 +269,10 @@ public class PlayerScript : MonoBehaviour {
                     {
                         InstantiateBlock();
                     }
-                    // Timer grows by one frame's deltaTime only on frames where
-                    // GetButtonDown("Remove") reports true, and is zeroed on every other frame.
-                    // Survival breaking in DestroyBlock compares this value against the per-block
-                    // times.
-                    if (CustomInput.GetButtonDown("Remove") && SetControls.ButtonsSet)
+                    // Timer grows by each frame's deltaTime while Remove is held, and is zeroed
+                    // once it is let go. Survival breaking in DestroyBlock compares this value
+                    // against the per-block times.
+                    if (CustomInput.GetButton("Remove") && SetControls.ButtonsSet)
                     {
 
                         Timer += Time.deltaTime;
@@ -501,10 +500,9 @@ public class PlayerScript : MonoBehaviour {
                                             Timer = 0;
 
                                         }
-                                        // Returning here skips the cleanup below, so the
-                                        // DestroyAnim clone made on this call stays in the scene.
-                                        // Every call that reaches this point leaves one more clone
-                                        // behind.
+                                        // The clone made on this call goes at the end of the
+                                        // frame, so clones do not pile up while Remove is held.
+                                        Destroy(clone.gameObject);
                                         return;
 
 
@@ -524,7 +522,7 @@ public class PlayerScript : MonoBehaviour {
                               
                                 Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation) as Transform;
 
-                            TimeItTakes = MeshData.GrassTime;
+                            TimeItTakes = MeshData.CobbleStoneTime;
                             if (!GetPosOnce)
                             {
                                 hitX = EditTerrain.GetBlockPos(hit).x;
@@ -549,6 +547,7 @@ public class PlayerScript : MonoBehaviour {
                                             Timer = 0;
 
                                         }
+                                        Destroy(clone.gameObject);
                                         return;
 
 
@@ -564,7 +563,7 @@ public class PlayerScript : MonoBehaviour {
                         {
 
                             Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation) as Transform;
-                            TimeItTakes = MeshData.GrassTime;
+                            TimeItTakes = MeshData.GlassTime;
                             if (!GetPosOnce)
                             {
                                 hitX = EditTerrain.GetBlockPos(hit).x;
@@ -588,6 +587,7 @@ public class PlayerScript : MonoBehaviour {
                                             Timer = 0;
 
                                         }
+                                        Destroy(clone.gameObject);
                                         return;
 
 
@@ -603,7 +603,7 @@ public class PlayerScript : MonoBehaviour {
                         {
 
                             Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation) as Transform;
-                            TimeItTakes = MeshData.GrassTime;
+                            TimeItTakes = MeshData.GravelTime;
                             if (!GetPosOnce)
                             {
                                 hitX = EditTerrain.GetBlockPos(hit).x;
@@ -627,6 +627,7 @@ public class PlayerScript : MonoBehaviour {
                                             Timer = 0;
 
                                         }
+                                        Destroy(clone.gameObject);
                                         return;
 
                                     }
@@ -664,6 +665,7 @@ public class PlayerScript : MonoBehaviour {
                                             Timer = 0;
 
                                         }
+                                        Destroy(clone.gameObject);
                                         return;
 
                                     }
@@ -701,6 +703,7 @@ public class PlayerScript : MonoBehaviour {
                                             Timer = 0;
 
                                         }
+                                        Destroy(clone.gameObject);
                                         return;
 
                                     }
@@ -714,7 +717,7 @@ public class PlayerScript : MonoBehaviour {
                         {
 
                             Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation) as Transform;
-                            TimeItTakes = MeshData.GrassTime;
+                            TimeItTakes = MeshData.SandTime;
                             if (!GetPosOnce)
                             {
                                 hitX = EditTerrain.GetBlockPos(hit).x;
@@ -738,6 +741,7 @@ public class PlayerScript : MonoBehaviour {
                                             Timer = 0;
 
                                         }
+                                        Destroy(clone.gameObject);
                                         return;
 
 
@@ -778,6 +782,7 @@ public class PlayerScript : MonoBehaviour {
                                             Timer = 0;
 
                                         }
+                                        Destroy(clone.gameObject);
                                         return;
 
 
@@ -799,7 +804,7 @@ public class PlayerScript : MonoBehaviour {
                                 hitX = EditTerrain.GetBlockPos(hit).x;
                                 hitY = EditTerrain.GetBlockPos(hit).y;
                                 hitZ = EditTerrain.GetBlockPos(hit).z;
-
+                                GetPosOnce = true;
                             }
                             if (hitX == EditTerrain.GetBlockPos(hit).x)
                             {
@@ -817,6 +822,7 @@ public class PlayerScript : MonoBehaviour {
                                             Timer = 0;
 
                                         }
+                                        Destroy(clone.gameObject);
                                         return;
 
 
@@ -856,6 +862,7 @@ public class PlayerScript : MonoBehaviour {
                                             Timer = 0;
 
                                         }
+                                        Destroy(clone.gameObject);
                                         return;
 
 
@@ -895,6 +902,7 @@ public class PlayerScript : MonoBehaviour {
                                             Timer = 0;
 
                                         }
+                                        Destroy(clone.gameObject);
                                         return;
 
 
@@ -934,6 +942,7 @@ public class PlayerScript : MonoBehaviour {
                                             Timer = 0;
 
                                         }
+                                        Destroy(clone.gameObject);
                                         return;
 
 

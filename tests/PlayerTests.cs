@@ -105,9 +105,28 @@ public class PlayerTests : Play
 		GameSettings.Survival = true;
 		World.SetBlock(40, 6, -8, (Block)System.Activator.CreateInstance(typeof(Block).Assembly.GetType(kind)));
 		AimDown(40, -8);
-		Press(KeyCode.R);
+		Press(KeyCode.R, 55);
 
 		Assert.Equal(after, BlockAt(40, 6, -8));
+	}
+
+	[Fact]
+	public void SurvivalBreakingStartsAgainOnEachBlockAndLeavesNoAnimationBehind()
+	{
+		Ready();
+		GameSettings.Survival = true;
+		World.SetBlock(40, 6, -8, new BlockStoneSilver());
+		World.SetBlock(42, 6, -8, new BlockStoneSilver());
+		Host.held.Add(KeyCode.R);
+		AimDown(40, -8);
+		Host.Frames(30);
+		AimDown(42, -8);
+		Host.Frames(30);
+		Host.held.Remove(KeyCode.R);
+
+		Assert.Equal("BlockStoneSilver", BlockAt(40, 6, -8));
+		Assert.Equal("BlockStoneSilver", BlockAt(42, 6, -8));
+		Assert.Null(GameObject.Find("DestroyAnim(Clone)"));
 	}
 
 	[Fact]
