@@ -138,12 +138,12 @@ public class PlayerScript : MonoBehaviour {
         }
 
         // Trace with three clips, starting at index 0. When clip 0 ends, index 1 plays. When clip
-        // 1 ends, index 2 plays and the index is set back to 0 in the same pass. When clip 2 ends,
-        // index 1 plays again.
+        // 1 ends, index 2 plays and the index is set back to -1 in the same pass. When clip 2 ends,
+        // index 0 plays again.
         if (!Head.GetComponent<AudioSource>().isPlaying)
         {
-            // When the index already sits on the last clip, no clip is started in this pass. The
-            // index only wraps to 0, and the next clip starts on a later FixedUpdate.
+            // With a single clip the index already sits on the last clip, so no clip is started in
+            // this pass. The index only wraps to -1, and clip 0 starts on the next FixedUpdate.
             if (currentSong < BackgroundMusic.Length - 1)
             {
                 currentSong++;
@@ -152,7 +152,7 @@ public class PlayerScript : MonoBehaviour {
             }
             if(currentSong >= BackgroundMusic.Length - 1)
             {
-                currentSong = 0;
+                currentSong = -1;
             }
         }
     

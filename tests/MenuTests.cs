@@ -172,7 +172,7 @@ public class MenuTests : Play
 		Widget<Slider>("SFXVolume").value = 0.3f;
 		Host.Frames(77 * 30);
 
-		Assert.Equal(new[] { "BackgroundMusic0", "BackgroundMusic1", "BackgroundMusic2", "BackgroundMusic1" }, sounds.FindAll(name => name.StartsWith("Background")));
+		Assert.Equal(new[] { "BackgroundMusic0", "BackgroundMusic1", "BackgroundMusic2", "BackgroundMusic0" }, sounds.FindAll(name => name.StartsWith("Background")));
 		Assert.Equal(0.4f, GameObject.Find("Head").GetComponent<AudioSource>().volume);
 		Assert.Equal(0.3f, Player.GetComponent<AudioSource>().volume);
 	}
