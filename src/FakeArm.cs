@@ -251,6 +251,10 @@ public class FakeArm : MonoBehaviour
             {
             CurrentBlock = BlockBlue;
             isColor = true;
+        } else if (InventoryMenu.SelectedBlockString == "BlockLightBlue")
+            {
+            CurrentBlock = BlockLightBlue;
+            isColor = true;
         } else if (InventoryMenu.SelectedBlockString == "StairsWood")
             {
             CurrentBlock = StairsWood;
@@ -439,6 +443,12 @@ public class FakeArm : MonoBehaviour
             left.sprite = BlockGrass;
             right.sprite = BlockGrass;
             top.sprite = BlockGrassTop;
+            }
+        else if(CurrentBlock == BlockGrassDirt)
+            {
+            left.sprite = BlockGrassDirt;
+            right.sprite = BlockGrassDirt;
+            top.sprite = BlockGrassDirt;
             }
 
 

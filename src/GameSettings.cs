@@ -250,10 +250,9 @@ public class GameSettings : MonoBehaviour {
 		else
 			ChairMode = false;
 		
-		// CheckBox Checked || Is it alwayse day
-		if (AlwayseDayToggle.GetComponent<Toggle>().isOn || alwayseDay == true){
+		// CheckBox Checked
+		if (AlwayseDayToggle.GetComponent<Toggle>().isOn){
 			alwayseDay = true;
-			DayNightSpeed = 0; // Set the day/night speed to 0
 			DayNight.Rate = 0; // Set the day/night rate to 0
 		} else {
 			DayNight.Rate = DayNightSpeed;

@@ -147,9 +147,9 @@ public class InventoryMenu : MonoBehaviour {
 				toggle = false;
 			}
 
-			// These step the slot even while the selector is closed, clamped to the ends of
-			// Blocks.
-			if (CustomInput.GetButtonDown("SelectNextItem"))
+			// These step the slot while the selector is closed, clamped to the ends of Blocks; the
+			// open selector steps it below.
+			if (CustomInput.GetButtonDown("SelectNextItem") && !InventoryOpen)
 			{
 				if (currentSlot >= Blocks.Length - 1) {
 
@@ -159,7 +159,7 @@ public class InventoryMenu : MonoBehaviour {
 			}
 				
 
-			if (CustomInput.GetButtonDown("SelectPreviousItem"))
+			if (CustomInput.GetButtonDown("SelectPreviousItem") && !InventoryOpen)
 			{
 				if (currentSlot <= 0) {
 					

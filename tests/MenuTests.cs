@@ -56,6 +56,25 @@ public class MenuTests : Play
 	}
 
 	[Fact]
+	public void TheNextAndPreviousItemButtonsStepTheOpenSelectorOneSlot()
+	{
+		Ready();
+		Click("NextItem");
+		Press(KeyCode.N);
+		Click("PreviousItem");
+		Press(KeyCode.P);
+		InventoryMenu.currentSlot = 0;
+		GameObject.Find("Head").transform.localRotation = Quaternion.Euler(-80, 0, 0);
+		Press(KeyCode.E, 31);
+		Press(KeyCode.N);
+		Host.Frame();
+		Press(KeyCode.N);
+		Assert.Equal(2, InventoryMenu.currentSlot);
+		Press(KeyCode.P);
+		Assert.Equal(1, InventoryMenu.currentSlot);
+	}
+
+	[Fact]
 	public void TheInventoryStopsAtItsFirstAndLastSlots()
 	{
 		Ready();
@@ -85,6 +104,12 @@ public class MenuTests : Play
 		Assert.Equal("BlockBlack", arm.top.sprite.name);
 		Assert.Equal(1.6f, arm.left.transform.localScale.x);
 		Assert.NotEqual(sway.x, arm.transform.localRotation.x);
+		InventoryMenu.SelectedBlockString = "BlockLightBlue";
+		Host.Frame();
+		Assert.Equal("BlockLightBlue", arm.top.sprite.name);
+		InventoryMenu.SelectedBlockString = "BlockGrassDirt";
+		Host.Frame();
+		Assert.Equal("BlockGrassDirt", arm.top.sprite.name);
 
 		InventoryMenu.SelectedBlockString = "Door";
 		Host.Frame();
@@ -192,6 +217,10 @@ public class MenuTests : Play
 		Host.Frames(30);
 		Assert.Equal(0, DayNight.Rate);
 		Assert.True(before == sun.forward);
+
+		Widget<Toggle>("AlwaysDay").isOn = false;
+		Host.Frame();
+		Assert.Equal(0.001f, DayNight.Rate);
 	}
 
 	[Fact]
