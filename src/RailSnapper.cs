@@ -91,13 +91,12 @@ public class RailSnapper : MonoBehaviour {
 				// bend.
 				RSpawn.GetComponent<RailSnapper> ().PlacedCorrect = true;
 				RSpawn.GetComponent<RailSnapper> ().isCorner = true;
-				// Destroy takes effect after this frame, so later branches in this same pass can
-				// still run and spawn a second bend.
+				// Destroy takes effect after this frame, so only one bend branch may run in a pass.
 				Destroy (this.gameObject);
 			}
 
 			// Bend From Front to Left
-			if (back && left) {
+			else if (back && left) {
 				Transform RSpawn = Instantiate(Bend, transform.position, Bend.rotation) as Transform;
 				// Each corner reuses the one bend prefab, turned by a multiple of 90 degrees to
 				// face its pair of neighbours.
@@ -108,7 +107,7 @@ public class RailSnapper : MonoBehaviour {
 			}
 
 			// Bend From Back to Left
-			if (front && left) {
+			else if (front && left) {
 				Transform RSpawn = Instantiate(Bend, transform.position, Bend.rotation) as Transform;
 				RSpawn.Rotate (0, 180, 0);
 				RSpawn.GetComponent<RailSnapper> ().PlacedCorrect = true;
@@ -117,7 +116,7 @@ public class RailSnapper : MonoBehaviour {
 			}
 
 			// Bend From Back to Right
-			if (front && right) {
+			else if (front && right) {
 				Transform RSpawn = Instantiate(Bend, transform.position, Bend.rotation) as Transform;
 				RSpawn.Rotate (0, 270, 0);
 				RSpawn.GetComponent<RailSnapper> ().PlacedCorrect = true;

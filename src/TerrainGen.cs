@@ -70,9 +70,9 @@ public class TerrainGen {
 		dirtHeight += GetNoise (x, 100, z, dirtNoise, Mathf.FloorToInt(dirtNoiseHeight));
 
 		//During this step we are generating each blok in the column before going to the next one
-		for (int y = chunk.pos.y - 8 /*a special bit of start so it can generate*/; y < chunk.pos.y + Chunk.chunkSize; y++) {
+		for (int y = chunk.pos.y - 9 /*a special bit of start so it can generate*/; y < chunk.pos.y + Chunk.chunkSize; y++) {
 			
-			// The column starts 8 below the chunk so that a tree on grass as low as pos.y - 8
+			// The column starts 9 below the chunk so that a tree on grass as low as pos.y - 9
 			// still gets its top leaf, at grass + 9, into this chunk.
 			if (y <= stoneHeight) {
 				// The int upper bound is exclusive, so ran is 0 to 15, giving one stone block in

@@ -27,7 +27,7 @@ public struct WorldPos {
 	}
 
 	public override bool Equals(object obj){
-		if (GetHashCode () == obj.GetHashCode ()) {
+		if (obj is WorldPos && ((WorldPos)obj).x == x && ((WorldPos)obj).y == y && ((WorldPos)obj).z == z) {
 			return true;
 		}else
 			return false;

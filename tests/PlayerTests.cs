@@ -221,7 +221,8 @@ public class PlayerTests : Play
 	{
 		Ready();
 		InventoryMenu.SelectedBlockString = "StraightTrack";
-		foreach (int[] cell in new[] { new[] { 36, -8 }, new[] { 38, -8 }, new[] { 37, -8 }, new[] { 42, -8 }, new[] { 43, -8 }, new[] { 42, -7 } })
+		foreach (int[] cell in new[] { new[] { 36, -8 }, new[] { 38, -8 }, new[] { 37, -8 }, new[] { 42, -8 }, new[] { 43, -8 }, new[] { 42, -7 },
+			new[] { 37, -13 }, new[] { 36, -12 }, new[] { 38, -12 }, new[] { 37, -12 } })
 		{
 			AimDown(cell[0], cell[1]);
 			Press(KeyCode.Q);
@@ -229,14 +230,17 @@ public class PlayerTests : Play
 		Host.Frames(30);
 
 		RailSnapper middle = null, corner = null;
+		int atThreeNeighbours = 0;
 		foreach (Transform rail in GameObject.FindWithTag("RailContainer").transform)
 		{
-			if (rail.position.x == 37) middle = rail.GetComponent<RailSnapper>();
+			if (rail.position.x == 37 && rail.position.z == -8) middle = rail.GetComponent<RailSnapper>();
 			if (rail.position.x == 42 && rail.position.z == -8) corner = rail.GetComponent<RailSnapper>();
+			if (rail.position.x == 37 && rail.position.z == -12) atThreeNeighbours++;
 		}
 		Assert.True(middle.PlacedCorrect);
 		Assert.Equal(1, System.Math.Abs(middle.transform.rotation.y), 3);
 		Assert.Equal("Bend(Clone)", corner.name);
 		Assert.True(corner.isCorner);
+		Assert.Equal(1, atThreeNeighbours);
 	}
 }

@@ -135,6 +135,7 @@ public class WorldTests : Play
 		Assert.Equal(new Vector3(0, 0, 32), player.PlayerPos);
 		Assert.NotNull(World.GetChunk(40, 0, 40));
 		Assert.Null(World.GetChunk(-60, 0, 40));
+		Assert.Null(World.GetChunk(32, 16, 32 - 16 * 227));
 		Assert.True(LoadChunks.chunksLoaded >= 15);
 	}
 
