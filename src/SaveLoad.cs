@@ -103,7 +103,8 @@ public class SaveLoad : MonoBehaviour
                     Torch.transform.localScale.z,
                     Torch.transform.rotation.x,
                     Torch.transform.rotation.y,
-                    Torch.transform.rotation.z
+                    Torch.transform.rotation.z,
+                    Torch.transform.rotation.w
 
                 ));
 
@@ -128,7 +129,8 @@ public class SaveLoad : MonoBehaviour
                     Door.transform.localScale.z,
                     Door.transform.rotation.x,
                     Door.transform.rotation.y,
-                    Door.transform.rotation.z
+                    Door.transform.rotation.z,
+                    Door.transform.rotation.w
 
                 ));
 
@@ -153,7 +155,8 @@ public class SaveLoad : MonoBehaviour
                     Ladder.transform.localScale.z,
                     Ladder.transform.rotation.x,
                     Ladder.transform.rotation.y,
-                    Ladder.transform.rotation.z
+                    Ladder.transform.rotation.z,
+                    Ladder.transform.rotation.w
 
                 ));
 
@@ -196,7 +199,8 @@ public class SaveLoad : MonoBehaviour
                     Stair.transform.localScale.z,
                     Stair.transform.rotation.x,
                     Stair.transform.rotation.y,
-                    Stair.transform.rotation.z
+                    Stair.transform.rotation.z,
+                    Stair.transform.rotation.w
 
                 ));
                 }
@@ -243,7 +247,8 @@ public class SaveLoad : MonoBehaviour
                     Stair.transform.localScale.z,
                     Stair.transform.rotation.x,
                     Stair.transform.rotation.y,
-                    Stair.transform.rotation.z
+                    Stair.transform.rotation.z,
+                    Stair.transform.rotation.w
 
                 ));
                 }
@@ -287,7 +292,8 @@ public class SaveLoad : MonoBehaviour
                     Stair.transform.localScale.z,
                     Stair.transform.rotation.x,
                     Stair.transform.rotation.y,
-                    Stair.transform.rotation.z
+                    Stair.transform.rotation.z,
+                    Stair.transform.rotation.w
 
                 ));
                 }
@@ -332,7 +338,8 @@ public class SaveLoad : MonoBehaviour
                     Stair.transform.localScale.z,
                     Stair.transform.rotation.x,
                     Stair.transform.rotation.y,
-                    Stair.transform.rotation.z
+                    Stair.transform.rotation.z,
+                    Stair.transform.rotation.w
 
                 ));
                 }
@@ -364,11 +371,13 @@ public class SaveLoad : MonoBehaviour
         WorldObjects.BrickStairs = BrickStairs;
         WorldObjects.StoneSlabStairs = StoneSlabStairs;
 
-        // If Serialize throws, the file stays open and saving stays true.
-        bf.Serialize(file, WorldObjects);
-        file.Close();
+        try {
+            bf.Serialize(file, WorldObjects);
+        } finally {
+            file.Close();
 
-        saving = false;
+            saving = false;
+        }
 
 
     }
@@ -386,8 +395,12 @@ public class SaveLoad : MonoBehaviour
             bf.Binder = new WorldBinder();
             FileStream file = File.Open(Application.persistentDataPath + "/" + Serialization.saveFolderName + "/" + worldName + "/Other" + "/" + "other.dat", FileMode.Open);
 
-            World WorldObjects = (World)bf.Deserialize(file);
-            file.Close();
+            World WorldObjects;
+            try {
+                WorldObjects = (World)bf.Deserialize(file);
+            } finally {
+                file.Close();
+            }
             
 
             // The component's lists now refer to the loaded data, and the next save clears and
@@ -405,8 +418,8 @@ public class SaveLoad : MonoBehaviour
 
             foreach (Position Torch in WorldObjects.TorchesInWorld) {
                 loading = true;
-                // Rotation is rebuilt with w set to 0 from the stored x, y and z.
-                Transform Torches = Instantiate(this.Torch, new Vector3(Torch.x, Torch.y, Torch.z), new Quaternion(Torch.rotX, Torch.rotY, Torch.rotZ, 0)) as Transform;
+                // Rotation is rebuilt from the stored x, y, z and w.
+                Transform Torches = Instantiate(this.Torch, new Vector3(Torch.x, Torch.y, Torch.z), new Quaternion(Torch.rotX, Torch.rotY, Torch.rotZ, Torch.rotW)) as Transform;
                 Torches.transform.parent = this.transform;
 
             }
@@ -414,10 +427,11 @@ public class SaveLoad : MonoBehaviour
             foreach (Position Door in WorldObjects.DoorsInWorld)
             {
                 loading = true;
-                Transform Doors = Instantiate(this.Door, new Vector3(Door.x, Door.y, Door.z), new Quaternion(Door.rotX, Door.rotY, Door.rotZ, 0)) as Transform;
+                Transform Doors = Instantiate(this.Door, new Vector3(Door.x, Door.y, Door.z), new Quaternion(Door.rotX, Door.rotY, Door.rotZ, Door.rotW)) as Transform;
 
-                // Doors whose rebuilt y is at least 0.7071068 get a further 90 degree turn.
-                if(Doors.rotation.y >= 0.7071068f) {
+                // A turned door saved without w (an older save) comes back with y above 0.7071068
+                // and gets a further 90 degree turn.
+                if(Doors.rotation.y > 0.7071068f) {
                     Doors.Rotate(0, 90, 0);
                 }
 
@@ -429,8 +443,8 @@ public class SaveLoad : MonoBehaviour
             foreach (Position Ladder in WorldObjects.LaddersInWorld)
             {
                 loading = true;
-                Transform Ladders = Instantiate(this.Ladder, new Vector3(Ladder.x, Ladder.y, Ladder.z), new Quaternion(Ladder.rotX, Ladder.rotY, Ladder.rotZ, 0)) as Transform;
-                if(Ladders.rotation.y >= 0.7071068f) {
+                Transform Ladders = Instantiate(this.Ladder, new Vector3(Ladder.x, Ladder.y, Ladder.z), new Quaternion(Ladder.rotX, Ladder.rotY, Ladder.rotZ, Ladder.rotW)) as Transform;
+                if(Ladders.rotation.y > 0.7071068f) {
                     Ladders.Rotate(0, 90, 0);
                 }
 
@@ -453,7 +467,7 @@ public class SaveLoad : MonoBehaviour
                     Stairs.transform.parent = this.transform;
                 }
                 else {
-                    Transform Stairs = Instantiate(StairsWood, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(Stair.rotX, Stair.rotY, Stair.rotZ, 0)) as Transform;
+                    Transform Stairs = Instantiate(StairsWood, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(Stair.rotX, Stair.rotY, Stair.rotZ, Stair.rotW)) as Transform;
                     // Only a y of exactly -1 gets a further 90 degree turn; turns of 0 on the
                     // other branches leave the stair as it is.
                     if(Stairs.rotation.y == 1.0f) {
@@ -487,7 +501,7 @@ public class SaveLoad : MonoBehaviour
                     Stairs.transform.parent = this.transform;
                 }
                 else {
-                    Transform Stairs = Instantiate(StairsBrick, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(Stair.rotX, Stair.rotY, Stair.rotZ, 0)) as Transform;
+                    Transform Stairs = Instantiate(StairsBrick, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(Stair.rotX, Stair.rotY, Stair.rotZ, Stair.rotW)) as Transform;
                     if (Stairs.rotation.y == 1f)
                     {
                         Stairs.Rotate(0, 0, 0);
@@ -520,7 +534,7 @@ public class SaveLoad : MonoBehaviour
                 }
                 else
                 {
-                    Transform Stairs = Instantiate(StairsStone, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(Stair.rotX, Stair.rotY, Stair.rotZ, 0)) as Transform;
+                    Transform Stairs = Instantiate(StairsStone, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(Stair.rotX, Stair.rotY, Stair.rotZ, Stair.rotW)) as Transform;
                     if (Stairs.rotation.y == 1f)
                     {
                         Stairs.Rotate(0, 0, 0);
@@ -551,7 +565,7 @@ public class SaveLoad : MonoBehaviour
                     Stairs.transform.parent = this.transform;
                 }
                 else {
-                    Transform Stairs = Instantiate(StairsStoneSlab, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(Stair.rotX, Stair.rotY, Stair.rotZ, 0)) as Transform;
+                    Transform Stairs = Instantiate(StairsStoneSlab, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(Stair.rotX, Stair.rotY, Stair.rotZ, Stair.rotW)) as Transform;
                     if (Stairs.rotation.y == 1f)
                     {
                         Stairs.Rotate(0, 0, 0);
@@ -618,8 +632,8 @@ class World
 }
 
 /// <summary>
-/// Stored placement of one object: position, local scale and the x, y, z of its rotation
-/// quaternion.
+/// Stored placement of one object: position, local scale and the x, y, z and w of its rotation
+/// quaternion (w is 0 in saves from before it was kept).
 /// </summary>
 [System.Serializable]
 public class Position {
@@ -635,13 +649,15 @@ public class Position {
     public float rotX;
     public float rotY;
     public float rotZ;
+    [OptionalField]
+    public float rotW;
 
     /// <summary>
     /// Not set by the constructor, so it keeps false unless assigned elsewhere.
     /// </summary>
     public bool PlacedDifferent;
 
-    public Position(float X, float Y, float Z, float ScaleX, float ScaleY, float ScaleZ, float RotX, float RotY, float RotZ)
+    public Position(float X, float Y, float Z, float ScaleX, float ScaleY, float ScaleZ, float RotX, float RotY, float RotZ, float RotW = 0)
     {
         x = X;
         y = Y;
@@ -654,5 +670,6 @@ public class Position {
         rotX = RotX;
         rotY = RotY;
         rotZ = RotZ;
+        rotW = RotW;
     }
 }

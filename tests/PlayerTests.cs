@@ -210,6 +210,7 @@ public class PlayerTests : Play
 
 		Assert.Equal(new Vector3(40, y + 0.8f, -8), Placed("Torch").position);
 		Assert.Equal(new Vector3(43, y + 1, -6.55f), Placed("Ladder").position);
+		Assert.True(Placed("Ladder").forward == Vector3.right);
 		Assert.Equal(new Vector3(38, y + 1.5f, -8), Placed("Door").position);
 		Transform stairs = Placed("StairsWood");
 		Assert.Equal(new Vector3(44, y + 1, -6), stairs.position);
