@@ -340,6 +340,11 @@ public class FakeArm : MonoBehaviour
             left.sprite = BlockGreen;
             right.sprite = BlockGreen;
             top.sprite = BlockGreen;
+        } else if(CurrentBlock == BlockLightGreen)
+            {
+            left.sprite = BlockLightGreen;
+            right.sprite = BlockLightGreen;
+            top.sprite = BlockLightGreen;
         } else if (CurrentBlock == BlockDarkBrown)
             {
             left.sprite = BlockDarkBrown;

@@ -110,6 +110,9 @@ public class MenuTests : Play
 		InventoryMenu.SelectedBlockString = "BlockGrassDirt";
 		Host.Frame();
 		Assert.Equal("BlockGrassDirt", arm.top.sprite.name);
+		InventoryMenu.SelectedBlockString = "BlockLightGreen";
+		Host.Frame();
+		Assert.Equal("BlockLightGreen", arm.top.sprite.name);
 
 		InventoryMenu.SelectedBlockString = "Door";
 		Host.Frame();
