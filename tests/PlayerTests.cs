@@ -115,8 +115,8 @@ public class PlayerTests : Play
 	{
 		Ready();
 		GameSettings.Survival = true;
-		World.SetBlock(40, 6, -8, new BlockStoneSilver());
-		World.SetBlock(42, 6, -8, new BlockStoneSilver());
+		World.SetBlock(40, 6, -8, new BlockStoneCoal());
+		World.SetBlock(42, 6, -8, new BlockStoneCoal());
 		Host.held.Add(KeyCode.R);
 		AimDown(40, -8);
 		Host.Frames(30);
@@ -124,8 +124,8 @@ public class PlayerTests : Play
 		Host.Frames(30);
 		Host.held.Remove(KeyCode.R);
 
-		Assert.Equal("BlockStoneSilver", BlockAt(40, 6, -8));
-		Assert.Equal("BlockStoneSilver", BlockAt(42, 6, -8));
+		Assert.Equal("BlockStoneCoal", BlockAt(40, 6, -8));
+		Assert.Equal("BlockStoneCoal", BlockAt(42, 6, -8));
 		Assert.Null(GameObject.Find("DestroyAnim(Clone)"));
 	}
 
