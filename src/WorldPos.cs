@@ -27,7 +27,7 @@ public struct WorldPos {
 	}
 
 	public override bool Equals(object obj){
-		if (obj is WorldPos && ((WorldPos)obj).x == x && ((WorldPos)obj).y == y && ((WorldPos)obj).z == z) {
+		if (obj is WorldPos pos && pos.x == x && pos.y == y && pos.z == z) {
 			return true;
 		}else
 			return false;
