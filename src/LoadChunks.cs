@@ -71,7 +71,7 @@ public class LoadChunks : MonoBehaviour {
 	}
 
 	void BuildChunk (WorldPos pos) {
-		Transform clone = Instantiate (player.ChunkPrefab, new Vector3 (pos.x, pos.y, pos.z), Quaternion.identity) as Transform;
+		Transform clone = Instantiate (player.ChunkPrefab, new Vector3 (pos.x, pos.y, pos.z), Quaternion.identity);
 		clone.parent = player.World;
 
 		Chunk chunk = clone.GetComponent<Chunk> ();

@@ -248,12 +248,12 @@ public class PlayerScript : MonoBehaviour {
         if (CustomInput.GetAxis("otherAxis") <= -0.1)
         {
 
-            transform.Rotate(Vector3.down * RotateSpeed * (float)(-CustomInput.GetAxis("otherAxis")));
+            transform.Rotate(Vector3.down * RotateSpeed * -CustomInput.GetAxis("otherAxis"));
         }
         if (CustomInput.GetAxis("otherAxis") >= 0.1)
         {
 
-            transform.Rotate(Vector3.up * RotateSpeed * (float)CustomInput.GetAxis("otherAxis"));
+            transform.Rotate(Vector3.up * RotateSpeed * CustomInput.GetAxis("otherAxis"));
         }
     
        
@@ -464,7 +464,7 @@ public class PlayerScript : MonoBehaviour {
                             // A new DestroyAnim clone is placed at the aimed block's integer
                             // position on every call that reaches this branch. The branch needs
                             // only a chunk hit of this block type.
-                            Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation) as Transform;
+                            Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation);
 
                             // TimeItTakes is published as a static value, separate from the
                             // threshold checked below.
@@ -520,7 +520,7 @@ public class PlayerScript : MonoBehaviour {
                         {
                             
                               
-                                Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation) as Transform;
+                                Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation);
 
                             TimeItTakes = MeshData.CobbleStoneTime;
                             if (!GetPosOnce)
@@ -562,7 +562,7 @@ public class PlayerScript : MonoBehaviour {
                         else if (EditTerrain.GetBlock(hit).ToString() == "BlockGlass" || EditTerrain.GetBlock(hit).ToString() == "BlockGlassDirt")
                         {
 
-                            Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation) as Transform;
+                            Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation);
                             TimeItTakes = MeshData.GlassTime;
                             if (!GetPosOnce)
                             {
@@ -602,7 +602,7 @@ public class PlayerScript : MonoBehaviour {
                         else if (EditTerrain.GetBlock(hit).ToString() == "BlockGravel")
                         {
 
-                            Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation) as Transform;
+                            Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation);
                             TimeItTakes = MeshData.GravelTime;
                             if (!GetPosOnce)
                             {
@@ -640,7 +640,7 @@ public class PlayerScript : MonoBehaviour {
                         else if (EditTerrain.GetBlock(hit).ToString() == "BlockLeaves")
                         {
 
-                            Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation) as Transform;
+                            Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation);
                             TimeItTakes = MeshData.LeavesTime;
                             if (!GetPosOnce)
                             {
@@ -678,7 +678,7 @@ public class PlayerScript : MonoBehaviour {
                         else if (EditTerrain.GetBlock(hit).ToString() == "BlockOakPlank")
                         {
 
-                            Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation) as Transform;
+                            Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation);
                             TimeItTakes = MeshData.PlankTime;
                             if (!GetPosOnce)
                             {
@@ -716,7 +716,7 @@ public class PlayerScript : MonoBehaviour {
                         else if (EditTerrain.GetBlock(hit).ToString() == "BlockSand")
                         {
 
-                            Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation) as Transform;
+                            Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation);
                             TimeItTakes = MeshData.SandTime;
                             if (!GetPosOnce)
                             {
@@ -757,7 +757,7 @@ public class PlayerScript : MonoBehaviour {
                         else if (EditTerrain.GetBlock(hit).ToString() == "BlockStoneCoal")
                         {
 
-                            Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation) as Transform;
+                            Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation);
                             TimeItTakes = MeshData.CoalTime;
                             if (!GetPosOnce)
                             {
@@ -797,7 +797,7 @@ public class PlayerScript : MonoBehaviour {
                         else if (EditTerrain.GetBlock(hit).ToString() == "BlockStoneSilver")
                         {
 
-                            Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation) as Transform;
+                            Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation);
                             TimeItTakes = MeshData.SilverTime;
                             if (!GetPosOnce)
                             {
@@ -837,7 +837,7 @@ public class PlayerScript : MonoBehaviour {
                         else if (EditTerrain.GetBlock(hit).ToString() == "BlockStoneGold")
                         {
 
-                            Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation) as Transform;
+                            Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation);
                             TimeItTakes = MeshData.GoldTime;
                             if (!GetPosOnce)
                             {
@@ -877,7 +877,7 @@ public class PlayerScript : MonoBehaviour {
                         else if (EditTerrain.GetBlock(hit).ToString() == "BlockStoneSlab")
                         {
 
-                            Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation) as Transform;
+                            Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation);
                             TimeItTakes = MeshData.StoneTime;
                             if (!GetPosOnce)
                             {
@@ -917,7 +917,7 @@ public class PlayerScript : MonoBehaviour {
                         else if (EditTerrain.GetBlock(hit).ToString() == "BlockWood")
                         {
 
-                            Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation) as Transform;
+                            Transform clone = Instantiate(DestroyAnim, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), transform.rotation);
                             TimeItTakes = MeshData.WoodTime;
                             if (!GetPosOnce)
                             {
@@ -1072,25 +1072,25 @@ public class PlayerScript : MonoBehaviour {
 						// block's centre. For example, a hit on the +x face of the block at x=4
 						// puts the torch at x=4.55.
 						if (normPoint.x >= 1) {
-							Transform clone = Instantiate (TorchPrefab, new Vector3 (EditTerrain.GetBlockPos(hit).x+0.55f, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+							Transform clone = Instantiate (TorchPrefab, new Vector3 (EditTerrain.GetBlockPos(hit).x+0.55f, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
 							clone.parent = Container.transform;
 						}
 						if (normPoint.x <= -1) {
-							Transform clone = Instantiate (TorchPrefab, new Vector3 (EditTerrain.GetBlockPos(hit).x-0.55f, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+							Transform clone = Instantiate (TorchPrefab, new Vector3 (EditTerrain.GetBlockPos(hit).x-0.55f, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
 							clone.parent = Container.transform;
 						}
 						if (normPoint.z >= 1) {
-							Transform clone = Instantiate (TorchPrefab, new Vector3 (EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z+0.55f), TorchPrefab.rotation) as Transform;
+							Transform clone = Instantiate (TorchPrefab, new Vector3 (EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z+0.55f), TorchPrefab.rotation);
 							clone.parent = Container.transform;
 						}
 						if (normPoint.z <= -1) {
-							Transform clone = Instantiate (TorchPrefab, new Vector3 (EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z-0.55f), TorchPrefab.rotation) as Transform;
+							Transform clone = Instantiate (TorchPrefab, new Vector3 (EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z-0.55f), TorchPrefab.rotation);
 							clone.parent = Container.transform;
 						}
 						// On a top face the torch stands 0.8 above the block centre. Bottom faces
 						// get no torch, but the sound still plays and a save is still requested.
 						if (normPoint.y >= 1) {
-							Transform clone = Instantiate (TorchPrefab, new Vector3 (EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y+0.8f, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+							Transform clone = Instantiate (TorchPrefab, new Vector3 (EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y+0.8f, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
 							clone.parent = Container.transform;
 						}
                        
@@ -1115,7 +1115,7 @@ public class PlayerScript : MonoBehaviour {
                     {
                         if (normPoint.y >= 1)
                         {
-                            Transform clone = Instantiate(DoorPrefab, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1.5f, EditTerrain.GetBlockPos(hit).z), DoorPrefab.rotation) as Transform;
+                            Transform clone = Instantiate(DoorPrefab, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1.5f, EditTerrain.GetBlockPos(hit).z), DoorPrefab.rotation);
                             clone.Rotate(0, 90, 0);
                             clone.parent = Container.transform;
                         }
@@ -1123,7 +1123,7 @@ public class PlayerScript : MonoBehaviour {
                     {
                         if (normPoint.y >= 1)
                         {
-                            Transform clone = Instantiate(DoorPrefab, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1.5f, EditTerrain.GetBlockPos(hit).z), DoorPrefab.rotation) as Transform;
+                            Transform clone = Instantiate(DoorPrefab, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1.5f, EditTerrain.GetBlockPos(hit).z), DoorPrefab.rotation);
                             clone.Rotate(0, 0 , 0);
                             clone.parent = Container.transform;
                         }
@@ -1147,23 +1147,23 @@ public class PlayerScript : MonoBehaviour {
                         // 90 degrees so they lie flat against the face.
                         if (normPoint.x >= 1)
                         {
-                            Transform clone = Instantiate(LadderPrefab, new Vector3(EditTerrain.GetBlockPos(hit).x + 0.55f, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                            Transform clone = Instantiate(LadderPrefab, new Vector3(EditTerrain.GetBlockPos(hit).x + 0.55f, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                             clone.parent = Container.transform;
                         }
                         if (normPoint.x <= -1)
                         {
-                            Transform clone = Instantiate(LadderPrefab, new Vector3(EditTerrain.GetBlockPos(hit).x - 0.55f, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                            Transform clone = Instantiate(LadderPrefab, new Vector3(EditTerrain.GetBlockPos(hit).x - 0.55f, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                             clone.parent = Container.transform;
                         }
                         if (normPoint.z >= 1)
                         {
-                            Transform clone = Instantiate(LadderPrefab, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z + 0.55f), TorchPrefab.rotation) as Transform;
+                            Transform clone = Instantiate(LadderPrefab, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z + 0.55f), TorchPrefab.rotation);
                             clone.Rotate(0, 90, 0);
                             clone.parent = Container.transform;
                         }
                         if (normPoint.z <= -1)
                         {
-                            Transform clone = Instantiate(LadderPrefab, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z - 0.55f), TorchPrefab.rotation) as Transform;
+                            Transform clone = Instantiate(LadderPrefab, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z - 0.55f), TorchPrefab.rotation);
                             clone.Rotate(0, 90, 0);
                             clone.parent = Container.transform;
                         }
@@ -1182,25 +1182,25 @@ public class PlayerScript : MonoBehaviour {
                     // normal. They are turned by face: +x 90, -x -90, +z 0, -z 180.
                     if (normPoint.x >= 1)
                         {
-                            Transform clone = Instantiate(StairsWood, new Vector3(EditTerrain.GetBlockPos(hit).x + 1, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                            Transform clone = Instantiate(StairsWood, new Vector3(EditTerrain.GetBlockPos(hit).x + 1, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                         clone.Rotate(0, 90, 0);
                         clone.parent = Container.transform;
                         }
                         if (normPoint.x <= -1)
                         {
-                            Transform clone = Instantiate(StairsWood, new Vector3(EditTerrain.GetBlockPos(hit).x - 1, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                            Transform clone = Instantiate(StairsWood, new Vector3(EditTerrain.GetBlockPos(hit).x - 1, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                             clone.Rotate(0, -90, 0);
                         clone.parent = Container.transform;
                         }
                         if (normPoint.z >= 1)
                         {
-                            Transform clone = Instantiate(StairsWood, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z + 1), TorchPrefab.rotation) as Transform;
+                            Transform clone = Instantiate(StairsWood, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z + 1), TorchPrefab.rotation);
                             clone.parent = Container.transform;
                         clone.Rotate(0, 0, 0);
                     }
                         if (normPoint.z <= -1)
                         {
-                            Transform clone = Instantiate(StairsWood, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z - 1), TorchPrefab.rotation) as Transform;
+                            Transform clone = Instantiate(StairsWood, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z - 1), TorchPrefab.rotation);
                             clone.parent = Container.transform;
                         clone.Rotate(0, 180, 0);
                     }
@@ -1214,13 +1214,13 @@ public class PlayerScript : MonoBehaviour {
                         {
                             if (dir.x > 0)
                             {
-                                Transform clone = Instantiate(StairsWood, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                                Transform clone = Instantiate(StairsWood, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                                 clone.Rotate(0, 90, 0);
                                 clone.parent = Container.transform;
                             }
                             if (dir.x < 0)
                             {
-                                Transform clone = Instantiate(StairsWood, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                                Transform clone = Instantiate(StairsWood, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                                 clone.Rotate(0, -90, 0);
                                 clone.parent = Container.transform;
                             }
@@ -1229,13 +1229,13 @@ public class PlayerScript : MonoBehaviour {
                         {
                             if (dir.z > 0)
                             {
-                                Transform clone = Instantiate(StairsWood, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                                Transform clone = Instantiate(StairsWood, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                                 clone.Rotate(0, 0, 0);
                                 clone.parent = Container.transform;
                             }
                             if (dir.z < 0)
                             {
-                                Transform clone = Instantiate(StairsWood, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                                Transform clone = Instantiate(StairsWood, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                                 clone.Rotate(0, 180, 0);
                                 clone.parent = Container.transform;
                             }
@@ -1257,25 +1257,25 @@ public class PlayerScript : MonoBehaviour {
                     // with the stone prefab.
                     if (normPoint.x >= 1)
                     {
-                        Transform clone = Instantiate(StairsStone, new Vector3(EditTerrain.GetBlockPos(hit).x + 1, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                        Transform clone = Instantiate(StairsStone, new Vector3(EditTerrain.GetBlockPos(hit).x + 1, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                         clone.Rotate(0, 90, 0);
                         clone.parent = Container.transform;
                     }
                     if (normPoint.x <= -1)
                     {
-                        Transform clone = Instantiate(StairsStone, new Vector3(EditTerrain.GetBlockPos(hit).x - 1, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                        Transform clone = Instantiate(StairsStone, new Vector3(EditTerrain.GetBlockPos(hit).x - 1, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                         clone.Rotate(0, -90, 0);
                         clone.parent = Container.transform;
                     }
                     if (normPoint.z >= 1)
                     {
-                        Transform clone = Instantiate(StairsStone, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z + 1), TorchPrefab.rotation) as Transform;
+                        Transform clone = Instantiate(StairsStone, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z + 1), TorchPrefab.rotation);
                         clone.parent = Container.transform;
                         clone.Rotate(0, 0, 0);
                     }
                     if (normPoint.z <= -1)
                     {
-                        Transform clone = Instantiate(StairsStone, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z - 1), TorchPrefab.rotation) as Transform;
+                        Transform clone = Instantiate(StairsStone, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z - 1), TorchPrefab.rotation);
                         clone.parent = Container.transform;
                         clone.Rotate(0, 180, 0);
                     }
@@ -1285,13 +1285,13 @@ public class PlayerScript : MonoBehaviour {
                         {
                             if (dir.x > 0)
                             {
-                                Transform clone = Instantiate(StairsStone, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                                Transform clone = Instantiate(StairsStone, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                                 clone.Rotate(0, 90, 0);
                                 clone.parent = Container.transform;
                             }
                             if (dir.x < 0)
                             {
-                                Transform clone = Instantiate(StairsStone, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                                Transform clone = Instantiate(StairsStone, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                                 clone.Rotate(0, -90, 0);
                                 clone.parent = Container.transform;
                             }
@@ -1300,13 +1300,13 @@ public class PlayerScript : MonoBehaviour {
                         {
                             if (dir.z > 0)
                             {
-                                Transform clone = Instantiate(StairsStone, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                                Transform clone = Instantiate(StairsStone, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                                 clone.Rotate(0, 0, 0);
                                 clone.parent = Container.transform;
                             }
                             if (dir.z < 0)
                             {
-                                Transform clone = Instantiate(StairsStone, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                                Transform clone = Instantiate(StairsStone, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                                 clone.Rotate(0, 180, 0);
                                 clone.parent = Container.transform;
                             }
@@ -1326,25 +1326,25 @@ public class PlayerScript : MonoBehaviour {
                     // with the stone-slab prefab.
                     if (normPoint.x >= 1)
                     {
-                        Transform clone = Instantiate(StairsStoneSlab, new Vector3(EditTerrain.GetBlockPos(hit).x + 1, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                        Transform clone = Instantiate(StairsStoneSlab, new Vector3(EditTerrain.GetBlockPos(hit).x + 1, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                         clone.Rotate(0, 90, 0);
                         clone.parent = Container.transform;
                     }
                     if (normPoint.x <= -1)
                     {
-                        Transform clone = Instantiate(StairsStoneSlab, new Vector3(EditTerrain.GetBlockPos(hit).x - 1, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                        Transform clone = Instantiate(StairsStoneSlab, new Vector3(EditTerrain.GetBlockPos(hit).x - 1, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                         clone.Rotate(0, -90, 0);
                         clone.parent = Container.transform;
                     }
                     if (normPoint.z >= 1)
                     {
-                        Transform clone = Instantiate(StairsStoneSlab, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z + 1), TorchPrefab.rotation) as Transform;
+                        Transform clone = Instantiate(StairsStoneSlab, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z + 1), TorchPrefab.rotation);
                         clone.parent = Container.transform;
                         clone.Rotate(0, 0, 0);
                     }
                     if (normPoint.z <= -1)
                     {
-                        Transform clone = Instantiate(StairsStoneSlab, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z - 1), TorchPrefab.rotation) as Transform;
+                        Transform clone = Instantiate(StairsStoneSlab, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z - 1), TorchPrefab.rotation);
                         clone.parent = Container.transform;
                         clone.Rotate(0, 180, 0);
                     }
@@ -1354,13 +1354,13 @@ public class PlayerScript : MonoBehaviour {
                         {
                             if (dir.x > 0)
                             {
-                                Transform clone = Instantiate(StairsStoneSlab, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                                Transform clone = Instantiate(StairsStoneSlab, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                                 clone.Rotate(0, 90, 0);
                                 clone.parent = Container.transform;
                             }
                             if (dir.x < 0)
                             {
-                                Transform clone = Instantiate(StairsStoneSlab, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                                Transform clone = Instantiate(StairsStoneSlab, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                                 clone.Rotate(0, -90, 0);
                                 clone.parent = Container.transform;
                             }
@@ -1369,13 +1369,13 @@ public class PlayerScript : MonoBehaviour {
                         {
                             if (dir.z > 0)
                             {
-                                Transform clone = Instantiate(StairsStoneSlab, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                                Transform clone = Instantiate(StairsStoneSlab, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                                 clone.Rotate(0, 0, 0);
                                 clone.parent = Container.transform;
                             }
                             if (dir.z < 0)
                             {
-                                Transform clone = Instantiate(StairsStoneSlab, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                                Transform clone = Instantiate(StairsStoneSlab, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                                 clone.Rotate(0, 180, 0);
                                 clone.parent = Container.transform;
                             }
@@ -1395,25 +1395,25 @@ public class PlayerScript : MonoBehaviour {
                     // with the brick prefab.
                     if (normPoint.x >= 1)
                     {
-                        Transform clone = Instantiate(StairsBrick, new Vector3(EditTerrain.GetBlockPos(hit).x + 1, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                        Transform clone = Instantiate(StairsBrick, new Vector3(EditTerrain.GetBlockPos(hit).x + 1, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                         clone.Rotate(0, 90, 0);
                         clone.parent = Container.transform;
                     }
                     if (normPoint.x <= -1)
                     {
-                        Transform clone = Instantiate(StairsBrick, new Vector3(EditTerrain.GetBlockPos(hit).x - 1, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                        Transform clone = Instantiate(StairsBrick, new Vector3(EditTerrain.GetBlockPos(hit).x - 1, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                         clone.Rotate(0, -90, 0);
                         clone.parent = Container.transform;
                     }
                     if (normPoint.z >= 1)
                     {
-                        Transform clone = Instantiate(StairsBrick, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z + 1), TorchPrefab.rotation) as Transform;
+                        Transform clone = Instantiate(StairsBrick, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z + 1), TorchPrefab.rotation);
                         clone.parent = Container.transform;
                         clone.Rotate(0, 0, 0);
                     }
                     if (normPoint.z <= -1)
                     {
-                        Transform clone = Instantiate(StairsBrick, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z - 1), TorchPrefab.rotation) as Transform;
+                        Transform clone = Instantiate(StairsBrick, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y, EditTerrain.GetBlockPos(hit).z - 1), TorchPrefab.rotation);
                         clone.parent = Container.transform;
                         clone.Rotate(0, 180, 0);
                     }
@@ -1423,13 +1423,13 @@ public class PlayerScript : MonoBehaviour {
                         {
                             if (dir.x > 0)
                             {
-                                Transform clone = Instantiate(StairsBrick, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                                Transform clone = Instantiate(StairsBrick, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                                 clone.Rotate(0, 90, 0);
                                 clone.parent = Container.transform;
                             }
                             if (dir.x < 0)
                             {
-                                Transform clone = Instantiate(StairsBrick, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                                Transform clone = Instantiate(StairsBrick, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                                 clone.Rotate(0, -90, 0);
                                 clone.parent = Container.transform;
                             }
@@ -1438,13 +1438,13 @@ public class PlayerScript : MonoBehaviour {
                         {
                             if (dir.z > 0)
                             {
-                                Transform clone = Instantiate(StairsBrick, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                                Transform clone = Instantiate(StairsBrick, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                                 clone.Rotate(0, 0, 0);
                                 clone.parent = Container.transform;
                             }
                             if (dir.z < 0)
                             {
-                                Transform clone = Instantiate(StairsBrick, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation) as Transform;
+                                Transform clone = Instantiate(StairsBrick, new Vector3(EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y + 1, EditTerrain.GetBlockPos(hit).z), TorchPrefab.rotation);
                                 clone.Rotate(0, 180, 0);
                                 clone.parent = Container.transform;
                             }
@@ -1481,7 +1481,7 @@ public class PlayerScript : MonoBehaviour {
 					// own rotation. It is parented with SetParent and does not request a save.
 					if (InventoryMenu.SelectedBlockString == "StraightTrack") {
 
-						Transform clone = Instantiate (TrackStraigtPrefab, new Vector3 (EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y+0.5f, EditTerrain.GetBlockPos(hit).z), TrackStraigtPrefab.rotation) as Transform;
+						Transform clone = Instantiate (TrackStraigtPrefab, new Vector3 (EditTerrain.GetBlockPos(hit).x, EditTerrain.GetBlockPos(hit).y+0.5f, EditTerrain.GetBlockPos(hit).z), TrackStraigtPrefab.rotation);
 						clone.SetParent (Container);
 						int Stone = UnityEngine.Random.Range (0, StoneSounds.Length);
 						GetComponent<AudioSource>().PlayOneShot(StoneSounds [Stone]);

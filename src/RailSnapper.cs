@@ -86,7 +86,7 @@ public class RailSnapper : MonoBehaviour {
 			if (back && right) {
 				
 				// The bend prefab must carry a RailSnapper, or GetComponent returns null here.
-				Transform RSpawn = Instantiate(Bend, transform.position, Bend.rotation) as Transform;
+				Transform RSpawn = Instantiate(Bend, transform.position, Bend.rotation);
 				// Marking the copy as placed stops it from checking again and spawning yet another
 				// bend.
 				RSpawn.GetComponent<RailSnapper> ().PlacedCorrect = true;
@@ -97,7 +97,7 @@ public class RailSnapper : MonoBehaviour {
 
 			// Bend From Front to Left
 			else if (back && left) {
-				Transform RSpawn = Instantiate(Bend, transform.position, Bend.rotation) as Transform;
+				Transform RSpawn = Instantiate(Bend, transform.position, Bend.rotation);
 				// Each corner reuses the one bend prefab, turned by a multiple of 90 degrees to
 				// face its pair of neighbours.
 				RSpawn.Rotate (0, 90, 0);
@@ -108,7 +108,7 @@ public class RailSnapper : MonoBehaviour {
 
 			// Bend From Back to Left
 			else if (front && left) {
-				Transform RSpawn = Instantiate(Bend, transform.position, Bend.rotation) as Transform;
+				Transform RSpawn = Instantiate(Bend, transform.position, Bend.rotation);
 				RSpawn.Rotate (0, 180, 0);
 				RSpawn.GetComponent<RailSnapper> ().PlacedCorrect = true;
 				RSpawn.GetComponent<RailSnapper> ().isCorner = true;
@@ -117,7 +117,7 @@ public class RailSnapper : MonoBehaviour {
 
 			// Bend From Back to Right
 			else if (front && right) {
-				Transform RSpawn = Instantiate(Bend, transform.position, Bend.rotation) as Transform;
+				Transform RSpawn = Instantiate(Bend, transform.position, Bend.rotation);
 				RSpawn.Rotate (0, 270, 0);
 				RSpawn.GetComponent<RailSnapper> ().PlacedCorrect = true;
 				RSpawn.GetComponent<RailSnapper> ().isCorner = true;

@@ -419,7 +419,7 @@ public class SaveLoad : MonoBehaviour
             foreach (Position Torch in WorldObjects.TorchesInWorld) {
                 loading = true;
                 // Rotation is rebuilt from the stored x, y, z and w.
-                Transform Torches = Instantiate(this.Torch, new Vector3(Torch.x, Torch.y, Torch.z), new Quaternion(Torch.rotX, Torch.rotY, Torch.rotZ, Torch.rotW)) as Transform;
+                Transform Torches = Instantiate(this.Torch, new Vector3(Torch.x, Torch.y, Torch.z), new Quaternion(Torch.rotX, Torch.rotY, Torch.rotZ, Torch.rotW));
                 Torches.transform.parent = this.transform;
 
             }
@@ -427,7 +427,7 @@ public class SaveLoad : MonoBehaviour
             foreach (Position Door in WorldObjects.DoorsInWorld)
             {
                 loading = true;
-                Transform Doors = Instantiate(this.Door, new Vector3(Door.x, Door.y, Door.z), new Quaternion(Door.rotX, Door.rotY, Door.rotZ, Door.rotW)) as Transform;
+                Transform Doors = Instantiate(this.Door, new Vector3(Door.x, Door.y, Door.z), new Quaternion(Door.rotX, Door.rotY, Door.rotZ, Door.rotW));
 
                 // A turned door saved without w (an older save) comes back with y above 0.7071068
                 // and gets a further 90 degree turn.
@@ -443,7 +443,7 @@ public class SaveLoad : MonoBehaviour
             foreach (Position Ladder in WorldObjects.LaddersInWorld)
             {
                 loading = true;
-                Transform Ladders = Instantiate(this.Ladder, new Vector3(Ladder.x, Ladder.y, Ladder.z), new Quaternion(Ladder.rotX, Ladder.rotY, Ladder.rotZ, Ladder.rotW)) as Transform;
+                Transform Ladders = Instantiate(this.Ladder, new Vector3(Ladder.x, Ladder.y, Ladder.z), new Quaternion(Ladder.rotX, Ladder.rotY, Ladder.rotZ, Ladder.rotW));
                 if(Ladders.rotation.y > 0.7071068f) {
                     Ladders.Rotate(0, 90, 0);
                 }
@@ -461,13 +461,13 @@ public class SaveLoad : MonoBehaviour
                 // a base rotation and turned 90 degrees.
                 if(Stair.rotY == 10) {
                     // Quaternion(0, 0, 0, 900) has only w set, so it stands for no rotation.
-                    Transform Stairs = Instantiate(StairsWood, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(0, 0, 0, 900)) as Transform;
+                    Transform Stairs = Instantiate(StairsWood, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(0, 0, 0, 900));
 
                     Stairs.Rotate(0, 90, 0);
                     Stairs.transform.parent = this.transform;
                 }
                 else {
-                    Transform Stairs = Instantiate(StairsWood, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(Stair.rotX, Stair.rotY, Stair.rotZ, Stair.rotW)) as Transform;
+                    Transform Stairs = Instantiate(StairsWood, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(Stair.rotX, Stair.rotY, Stair.rotZ, Stair.rotW));
                     // Only a y of exactly -1 gets a further 90 degree turn; turns of 0 on the
                     // other branches leave the stair as it is.
                     if(Stairs.rotation.y == 1.0f) {
@@ -495,13 +495,13 @@ public class SaveLoad : MonoBehaviour
                 loading = true;
                 
                 if(Stair.rotY == 10) {
-                    Transform Stairs = Instantiate(StairsBrick, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(0, 0, 0, 900)) as Transform;
+                    Transform Stairs = Instantiate(StairsBrick, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(0, 0, 0, 900));
 
                     Stairs.Rotate(0, 90, 0);
                     Stairs.transform.parent = this.transform;
                 }
                 else {
-                    Transform Stairs = Instantiate(StairsBrick, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(Stair.rotX, Stair.rotY, Stair.rotZ, Stair.rotW)) as Transform;
+                    Transform Stairs = Instantiate(StairsBrick, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(Stair.rotX, Stair.rotY, Stair.rotZ, Stair.rotW));
                     if (Stairs.rotation.y == 1f)
                     {
                         Stairs.Rotate(0, 0, 0);
@@ -527,14 +527,14 @@ public class SaveLoad : MonoBehaviour
                 
                 if(Stair.rotY == 10)
                 {
-                    Transform Stairs = Instantiate(StairsStone, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(0, 0, 0, 900) ) as Transform;
+                    Transform Stairs = Instantiate(StairsStone, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(0, 0, 0, 900) );
 
                     Stairs.Rotate(0, 90, 0);
                     Stairs.transform.parent = this.transform;
                 }
                 else
                 {
-                    Transform Stairs = Instantiate(StairsStone, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(Stair.rotX, Stair.rotY, Stair.rotZ, Stair.rotW)) as Transform;
+                    Transform Stairs = Instantiate(StairsStone, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(Stair.rotX, Stair.rotY, Stair.rotZ, Stair.rotW));
                     if (Stairs.rotation.y == 1f)
                     {
                         Stairs.Rotate(0, 0, 0);
@@ -559,13 +559,13 @@ public class SaveLoad : MonoBehaviour
                
                 
                if(Stair.rotY == 10) {
-                    Transform Stairs = Instantiate(StairsStoneSlab, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(0, 0, 0, 900) ) as Transform;
+                    Transform Stairs = Instantiate(StairsStoneSlab, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(0, 0, 0, 900) );
 
                     Stairs.Rotate(0, 90, 0);
                     Stairs.transform.parent = this.transform;
                 }
                 else {
-                    Transform Stairs = Instantiate(StairsStoneSlab, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(Stair.rotX, Stair.rotY, Stair.rotZ, Stair.rotW)) as Transform;
+                    Transform Stairs = Instantiate(StairsStoneSlab, new Vector3(Stair.x, Stair.y, Stair.z), new Quaternion(Stair.rotX, Stair.rotY, Stair.rotZ, Stair.rotW));
                     if (Stairs.rotation.y == 1f)
                     {
                         Stairs.Rotate(0, 0, 0);
