@@ -209,11 +209,11 @@ public class PlayerScript : MonoBehaviour {
 					CurrentSelectedBlock.position = new Vector3 (0, 0, 0);
 				}
 				if (EditTerrain.GetBlock (hit).ToString() != "BlockAir") {
-					int a = EditTerrain.GetBlockPos (hit).x;
-					int b = EditTerrain.GetBlockPos (hit).y;
-					int c = EditTerrain.GetBlockPos (hit).z;
+					int x = EditTerrain.GetBlockPos (hit).x;
+					int y = EditTerrain.GetBlockPos (hit).y;
+					int z = EditTerrain.GetBlockPos (hit).z;
 
-					CurrentSelectedBlock.position = new Vector3 (a, b, c);
+					CurrentSelectedBlock.position = new Vector3 (x, y, z);
 				}
 			}
 			else{
@@ -410,30 +410,30 @@ public class PlayerScript : MonoBehaviour {
                 // One random index is drawn into GravelSounds and reused for every removal sound
                 // in this call. GravelSounds must not be empty, or the index 0 that
                 // Random.Range(0, 0) returns is out of range.
-                int Lower = UnityEngine.Random.Range(0, GravelSounds.Length);
+                int Gravel = UnityEngine.Random.Range(0, GravelSounds.Length);
                 // Torches, rails and ladders are removed at once in every mode. Only terrain
                 // blocks use the survival timer.
                 if (hit.transform.name == "TorchPrefab" || hit.transform.name == "TorchPrefab(Clone)" || hit.transform.tag == "Torch") {
 					Destroy (hit.transform.gameObject);
-                    GetComponent<AudioSource>().PlayOneShot(GravelSounds[Lower]);
+                    GetComponent<AudioSource>().PlayOneShot(GravelSounds[Gravel]);
                     SaveLoad.save = true;
 				}
 				if (hit.transform.tag == "Rails") {
 					Destroy (hit.transform.gameObject);
-                    GetComponent<AudioSource>().PlayOneShot(GravelSounds[Lower]);
+                    GetComponent<AudioSource>().PlayOneShot(GravelSounds[Gravel]);
                     SaveLoad.save = true;
 				}
                 if (hit.transform.tag == "Ladder")
                 {
                     Destroy(hit.transform.gameObject);
-                    GetComponent<AudioSource>().PlayOneShot(GravelSounds[Lower]);
+                    GetComponent<AudioSource>().PlayOneShot(GravelSounds[Gravel]);
                     SaveLoad.save = true;
                 }
                 if (hit.transform.tag == "Door") {
 					// A door is removed through the object named in its doorscript's
 					// ParentToDestroy, not through the collider that was hit.
 					Destroy (hit.transform.GetComponent<doorscript>().ParentToDestroy.gameObject);
-                    GetComponent<AudioSource>().PlayOneShot(GravelSounds[Lower]);
+                    GetComponent<AudioSource>().PlayOneShot(GravelSounds[Gravel]);
                     SaveLoad.save = true;
                 }
 
@@ -442,13 +442,13 @@ public class PlayerScript : MonoBehaviour {
                 if (hit.transform.parent.tag.Contains("Stairs"))
                 {
                     Destroy(hit.transform.parent.gameObject);
-                    GetComponent<AudioSource>().PlayOneShot(GravelSounds[Lower]);
+                    GetComponent<AudioSource>().PlayOneShot(GravelSounds[Gravel]);
                     SaveLoad.save = true;
                 }
                 if (hit.transform.tag.Contains("Stairs"))
                 {
                     Destroy(hit.transform.gameObject);
-                    GetComponent<AudioSource>().PlayOneShot(GravelSounds[Lower]);
+                    GetComponent<AudioSource>().PlayOneShot(GravelSounds[Gravel]);
                     SaveLoad.save = true;
                 }
                 // Survival removal of terrain is timed per block type. The aimed block must stay
@@ -496,7 +496,7 @@ public class PlayerScript : MonoBehaviour {
                                             Debug.Log("Done");
 
                                             EditTerrain.SetBlock(hit, new BlockAir());
-                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Lower]);
+                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Gravel]);
                                             Timer = 0;
 
                                         }
@@ -543,7 +543,7 @@ public class PlayerScript : MonoBehaviour {
                                         {
 
                                             EditTerrain.SetBlock(hit, new BlockAir());
-                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Lower]);
+                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Gravel]);
                                             Timer = 0;
 
                                         }
@@ -583,7 +583,7 @@ public class PlayerScript : MonoBehaviour {
                                         {
 
                                             EditTerrain.SetBlock(hit, new BlockAir());
-                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Lower]);
+                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Gravel]);
                                             Timer = 0;
 
                                         }
@@ -623,7 +623,7 @@ public class PlayerScript : MonoBehaviour {
                                         {
 
                                             EditTerrain.SetBlock(hit, new BlockAir());
-                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Lower]);
+                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Gravel]);
                                             Timer = 0;
 
                                         }
@@ -661,7 +661,7 @@ public class PlayerScript : MonoBehaviour {
                                         {
 
                                             EditTerrain.SetBlock(hit, new BlockAir());
-                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Lower]);
+                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Gravel]);
                                             Timer = 0;
 
                                         }
@@ -699,7 +699,7 @@ public class PlayerScript : MonoBehaviour {
                                         {
 
                                             EditTerrain.SetBlock(hit, new BlockAir());
-                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Lower]);
+                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Gravel]);
                                             Timer = 0;
 
                                         }
@@ -737,7 +737,7 @@ public class PlayerScript : MonoBehaviour {
                                         {
 
                                             EditTerrain.SetBlock(hit, new BlockAir());
-                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Lower]);
+                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Gravel]);
                                             Timer = 0;
 
                                         }
@@ -778,7 +778,7 @@ public class PlayerScript : MonoBehaviour {
                                         {
 
                                             EditTerrain.SetBlock(hit, new BlockAir());
-                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Lower]);
+                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Gravel]);
                                             Timer = 0;
 
                                         }
@@ -818,7 +818,7 @@ public class PlayerScript : MonoBehaviour {
                                         {
 
                                             EditTerrain.SetBlock(hit, new BlockAir());
-                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Lower]);
+                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Gravel]);
                                             Timer = 0;
 
                                         }
@@ -858,7 +858,7 @@ public class PlayerScript : MonoBehaviour {
                                         {
 
                                             EditTerrain.SetBlock(hit, new BlockAir());
-                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Lower]);
+                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Gravel]);
                                             Timer = 0;
 
                                         }
@@ -898,7 +898,7 @@ public class PlayerScript : MonoBehaviour {
                                         {
 
                                             EditTerrain.SetBlock(hit, new BlockAir());
-                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Lower]);
+                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Gravel]);
                                             Timer = 0;
 
                                         }
@@ -938,7 +938,7 @@ public class PlayerScript : MonoBehaviour {
                                         {
 
                                             EditTerrain.SetBlock(hit, new BlockAir());
-                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Lower]);
+                                            GetComponent<AudioSource>().PlayOneShot(GravelSounds[Gravel]);
                                             Timer = 0;
 
                                         }
@@ -965,7 +965,7 @@ public class PlayerScript : MonoBehaviour {
                     if (CustomInput.GetButtonDown("Remove"))
                     {
                         EditTerrain.SetBlock(hit, new BlockAir());
-                        GetComponent<AudioSource>().PlayOneShot(GravelSounds[Lower]);
+                        GetComponent<AudioSource>().PlayOneShot(GravelSounds[Gravel]);
                     }
                 }
 			}
@@ -1132,8 +1132,8 @@ public class PlayerScript : MonoBehaviour {
 
                     // Door placement plays a WoodSounds clip and asks SaveLoad to save even when
                     // no door was created.
-                    int Snow = UnityEngine.Random.Range(0, WoodSounds.Length);
-                    GetComponent<AudioSource>().PlayOneShot(WoodSounds[Snow]);
+                    int Wood = UnityEngine.Random.Range(0, WoodSounds.Length);
+                    GetComponent<AudioSource>().PlayOneShot(WoodSounds[Wood]);
                     SaveLoad.save = true;
                 }
                 if (InventoryMenu.SelectedBlockString == "Ladder")
@@ -1241,8 +1241,8 @@ public class PlayerScript : MonoBehaviour {
                             }
                         }
                     }
-                    int Lower = UnityEngine.Random.Range(0, WoodSounds.Length);
-                    GetComponent<AudioSource>().PlayOneShot(WoodSounds[Lower]);
+                    int Wood = UnityEngine.Random.Range(0, WoodSounds.Length);
+                    GetComponent<AudioSource>().PlayOneShot(WoodSounds[Wood]);
                     // Placed stairs are scene objects, not chunk data, so a save is requested
                     // explicitly.
                     SaveLoad.save = true;
@@ -1312,8 +1312,8 @@ public class PlayerScript : MonoBehaviour {
                             }
                         }
                     }
-                    int Lower = UnityEngine.Random.Range(0, StoneSounds.Length);
-                    GetComponent<AudioSource>().PlayOneShot(StoneSounds[Lower]);
+                    int Stone = UnityEngine.Random.Range(0, StoneSounds.Length);
+                    GetComponent<AudioSource>().PlayOneShot(StoneSounds[Stone]);
                     SaveLoad.save = true;
                 }
                 if (InventoryMenu.SelectedBlockString == "StairsStoneSlab")
@@ -1381,8 +1381,8 @@ public class PlayerScript : MonoBehaviour {
                             }
                         }
                     }
-                    int Lower = UnityEngine.Random.Range(0, StoneSounds.Length);
-                    GetComponent<AudioSource>().PlayOneShot(StoneSounds[Lower]);
+                    int Stone = UnityEngine.Random.Range(0, StoneSounds.Length);
+                    GetComponent<AudioSource>().PlayOneShot(StoneSounds[Stone]);
                     SaveLoad.save = true;
                 }
                 if (InventoryMenu.SelectedBlockString == "StairsBrick")
@@ -1450,8 +1450,8 @@ public class PlayerScript : MonoBehaviour {
                             }
                         }
                     }
-                    int Lower = UnityEngine.Random.Range(0, StoneSounds.Length);
-                    GetComponent<AudioSource>().PlayOneShot(StoneSounds[Lower]);
+                    int Stone = UnityEngine.Random.Range(0, StoneSounds.Length);
+                    GetComponent<AudioSource>().PlayOneShot(StoneSounds[Stone]);
                     SaveLoad.save = true;
                 }
                 // These blocks are written into chunk data through SetBlock like the blocks above.
