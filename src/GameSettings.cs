@@ -285,7 +285,7 @@ public class GameSettings : MonoBehaviour {
 		{
 			// View distance is half the loaded radius in blocks minus one: 15 chunks gives
 			// 15*16/2-1 = 119, 2 chunks gives 15.
-			Camera.main.farClipPlane = RenderDistance * 16f / 2f - 1f; // Change the camera view distance depending on the render distance
+			Camera.main.farClipPlane = RenderDistance * Chunk.chunkSize / 2f - 1f; // Change the camera view distance depending on the render distance
 			Camera.main.fieldOfView = FOV;
 		}
 	}
