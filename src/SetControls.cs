@@ -228,8 +228,8 @@ public class SetControls : MonoBehaviour {
 				"for more features and settings!";
 
 				if (DoneGeneratingWorld) {
-					// The platform drops 2 units per frame. From y 10 it moves six times, to -2,
-					// and is hidden on the next frame.
+					// The platform drops 2 units each time timeBetweenInput passes, as timer is zeroed
+					// below. From y 10 it moves six times, to -2, and is hidden on the next pass.
 					if (Platform.transform.position.y >= 0) {
 						Platform.transform.Translate (Vector3.down * 2);
 					} else
